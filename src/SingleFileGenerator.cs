@@ -209,9 +209,8 @@ namespace Microsoft.VisualStudio.LinqEnabledDataSetGenerator
                 // Clearing all base types means any interface the generator listed beside
                 // DataTable on this class is dropped along with it; only the generic base remains.
                 tableClass.BaseTypes.Clear();
-                // The type argument is the row class found below, so a table class whose fields
-                // look like "CustomersDataTable" in the row class becomes
-                // TypedTableBase<CustomersRow>.
+                // The type argument is the row class found below, so CustomersDataTable, which
+                // CustomersRow holds in a field, becomes TypedTableBase<CustomersRow>.
                 tableClass.BaseTypes.Add(CodeGenHelper.GenericType("System.Data.TypedTableBase", rowClassName));
                 RemoveGetEnumerator(tableClass);
             }
